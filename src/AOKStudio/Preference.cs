@@ -71,10 +71,6 @@ namespace AOKStudio
                             }
                         }
                     }
-                    if (ResDescFileName == "")
-                    {
-                        UseResDesc = false;
-                    }
                     p.Close();
                 }
                 else
@@ -84,6 +80,10 @@ namespace AOKStudio
                     StreamWriter p = new StreamWriter(PreferenceFilePath, false, Encoding.Default);
                     p.WriteLine("");
                     p.Close();
+                }
+                if (ResDescFileName == "")
+                {
+                    UseResDesc = false;
                 }
             }
         }
