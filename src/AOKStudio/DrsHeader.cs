@@ -242,10 +242,9 @@ namespace AOKStudio
 
                 TableIndex++;
                 FileSize += data.Length;
-                // This steps by 12 bytes per table, not by data.Length, so only the first table's
-                // offset matches where SaveFile writes the entries when a table holds other than
-                // one resource; e.g. with Length 88, tables get 88, 100, 112.
-                TableOffset += TABLE_TYPE_LEN + TABLE_OFFSET_LEN + TABLE_FILE_AMOUNT;
+                // The next table's entries follow this table's, 12 bytes per resource; e.g. with
+                // Length 88 and tables of 2 and 1 resources, the tables get 88 and 112.
+                TableOffset += data.Length;
             }
 
             // FirstFileOffset is the end of the header plus all resource entries, which is where
