@@ -67,9 +67,9 @@ namespace AOKStudio
 
 		private const string FILTER_1 = "DRS Files (*.drs)|*.drs|DAT Files (*.dat)|*.dat|All Files(*.*)|*.*";
 		private const string FILTER_2 = "SLP Files (*.slp)|*.slp|Text Files (*.txt)|*.txt|Wave Files (*.wav)|*.wav|All Files(*.*)|*.*";
-        private const string FILTER_RES_S = "SLP Files (*.slp)|*.slp|All Files (*.*)|*.*";
-        private const string FILTER_RES_B = "Text Files (*.txt)|*.txt|Binary Files (*.bin)|*.bin|All Files (*.*)|*.*";
-        private const string FILTER_RES_W = "Wave Files (*.wav)|*.wav|All Files (*.*)|*.*";
+        internal const string FILTER_RES_S = "SLP Files (*.slp)|*.slp|All Files (*.*)|*.*";
+        internal const string FILTER_RES_B = "Text Files (*.txt)|*.txt|Binary Files (*.bin)|*.bin|All Files (*.*)|*.*";
+        internal const string FILTER_RES_W = "Wave Files (*.wav)|*.wav|All Files (*.*)|*.*";
 		private const int FIELD_LENGTH = 4;
         private SlpLib.SlpViewer Preview;
 
