@@ -62,11 +62,13 @@ namespace SlpLib
             int[] frameIdx;
 
             // The palette comes from sample.bmp in the working directory, so that file must exist
-            // and be an indexed bitmap.
-            FileStream fs = new FileStream("sample.bmp", FileMode.Open, FileAccess.Read);
-            Bitmap lorvolio = new Bitmap(fs);
-
-            palette = lorvolio.Palette;
+            // and be an indexed bitmap. Palette returns a copy, so both are released once it is
+            // taken.
+            using (FileStream fs = new FileStream("sample.bmp", FileMode.Open, FileAccess.Read))
+            using (Bitmap lorvolio = new Bitmap(fs))
+            {
+                palette = lorvolio.Palette;
+            }
 
             if (QuickRead == true)
             {
