@@ -313,11 +313,12 @@ namespace AOKStudio
 		#region Help Menu Event Handlers
 		private void aboutToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			// The dialog is modal. Closing it on OK releases it before returning to the main
-			// window.
+			// The dialog is modal. It is closed on OK and disposed on any result before returning
+			// to the main window.
 			About obj = new AOKStudio.About();
 			if (obj.ShowDialog() == DialogResult.OK)
 				obj.Close();
+			obj.Dispose();
 		}
 		#endregion
 
@@ -391,19 +392,18 @@ namespace AOKStudio
 
 			if (OpenFD.ShowDialog() == DialogResult.OK)
 			{
-				ToolStatusFileName.Text = OpenFD.FileName;
-				fileOpened = true;
-				filePath = OpenFD.FileName;
-				// Only .drs files are loaded into DRS. Any other chosen file still sets fileOpened
-				// and filePath.
+				// Only .drs files are loaded into DRS. Any other chosen file leaves the open
+				// archive, fileOpened and filePath as they were.
 				if (OpenFD.FileName.ToUpper().EndsWith(".DRS"))
 				{
+					ToolStatusFileName.Text = OpenFD.FileName;
+					fileOpened = true;
+					filePath = OpenFD.FileName;
 					OpenDrsFile(OpenFD.FileName);
 				}
 
-				// The full file name, not just its folder, is stored and later used as the
-				// dialog's initial directory.
-				this.Preference.OpenFilePath = OpenFD.FileName;
+				// The file's folder is stored and later used as the dialog's initial directory.
+				this.Preference.OpenFilePath = System.IO.Path.GetDirectoryName(OpenFD.FileName);
 			}
 		}
 
@@ -427,9 +427,9 @@ namespace AOKStudio
 					RefreshListView();
 				}
 
-				// This is recorded whenever a file was picked, even if the resource form was
+				// The folder is recorded whenever a file was picked, even if the resource form was
 				// cancelled.
-				this.Preference.ResFilePath = OpenResFD.FileName;
+				this.Preference.ResFilePath = System.IO.Path.GetDirectoryName(OpenResFD.FileName);
 			}
 		}
 		
@@ -444,9 +444,9 @@ namespace AOKStudio
 					SaveDrsFile(SaveFD.FileName);
 				}
 
-				// This is recorded for any chosen name, even when the file is not .drs and nothing
-				// is saved.
-				this.Preference.SaveAsPath = SaveFD.FileName;
+				// The folder is recorded for any chosen name, even when the file is not .drs and
+				// nothing is saved.
+				this.Preference.SaveAsPath = System.IO.Path.GetDirectoryName(SaveFD.FileName);
 			}
 		}
 		#endregion
@@ -689,6 +689,7 @@ namespace AOKStudio
 			//Use the windows calculator
 			prc.StartInfo.FileName = "calc";
 			prc.Start();
+			prc.Dispose();
 		}
 
         private void ResView_SelectedIndexChanged(object sender, EventArgs e)

@@ -305,12 +305,13 @@ namespace AOKStudio
                 }
                 DataTable.Add(DataTablde);
             }
+            fs.Close();
 
             //Load Resouce Def File
             if (UseResDesc)
             {
-                // Descriptions are looked up by ResNum after all tables are read; a missing
-                // description file throws here while the archive stream is still open.
+                // Descriptions are looked up by ResNum after all tables are read and the archive
+                // stream is closed, so a missing description file cannot leave it open.
                 ReadDescFromFile(ResDescFileName);
                 foreach (DrsDataTable t in DataTable)
                 {
@@ -320,8 +321,6 @@ namespace AOKStudio
                     }
                 }
             }
-
-            fs.Close();
         }
 
         /// <summary>
@@ -399,70 +398,77 @@ namespace AOKStudio
             string TempFilePath = TargetFile.DirectoryName + "\\AOKStudioTempFile" + TargetFile.Extension;
 
             FileStream fs1 = new FileStream(OriginalPath, FileMode.Open, FileAccess.Read);
-            FileStream fs2;
-            if (NewPath == OriginalPath)
+            FileStream fs2 = null;
+            try
             {
-                fs2 = new FileStream(TempFilePath, FileMode.Create, FileAccess.Write);
-            }
-            else
-            {
-                fs2 = new FileStream(NewPath, FileMode.Create, FileAccess.Write);
-            }
-
-            //Regenerate Header
-            Header.RebuildHeader(DataTable);
-            byte[] WriteData = Header.GenerateHeader();
-            fs2.Write(WriteData, 0, WriteData.Length);
-
-            // Generate and write Data Table
-            int StreamOffset = Header.Length + DataTableSize;
-            foreach (DrsDataTable t in DataTable)
-            {
-                foreach (DrsResource r in t.Resources)
+                if (NewPath == OriginalPath)
                 {
-                    //write ResNum
-                    fs2.Write(BitConverter.GetBytes(r.ResNum), 0, FIELD_LEN);
-                    //write Offset
-                    fs2.Write(BitConverter.GetBytes(StreamOffset), 0, FIELD_LEN);
-                    //write Size
-                    fs2.Write(BitConverter.GetBytes(r.FileSize), 0, FIELD_LEN);
+                    fs2 = new FileStream(TempFilePath, FileMode.Create, FileAccess.Write);
+                }
+                else
+                {
+                    fs2 = new FileStream(NewPath, FileMode.Create, FileAccess.Write);
+                }
 
-                    StreamOffset += r.FileSize;
+                //Regenerate Header
+                Header.RebuildHeader(DataTable);
+                byte[] WriteData = Header.GenerateHeader();
+                fs2.Write(WriteData, 0, WriteData.Length);
+
+                // Generate and write Data Table
+                int StreamOffset = Header.Length + DataTableSize;
+                foreach (DrsDataTable t in DataTable)
+                {
+                    foreach (DrsResource r in t.Resources)
+                    {
+                        //write ResNum
+                        fs2.Write(BitConverter.GetBytes(r.ResNum), 0, FIELD_LEN);
+                        //write Offset
+                        fs2.Write(BitConverter.GetBytes(StreamOffset), 0, FIELD_LEN);
+                        //write Size
+                        fs2.Write(BitConverter.GetBytes(r.FileSize), 0, FIELD_LEN);
+
+                        StreamOffset += r.FileSize;
+                    }
+                }
+
+                // Rewrite Resources
+                //    NotChanged or no path : copy from original drs
+                //    otherwise : copy from specified path
+                foreach (DrsDataTable t in DataTable)
+                {
+                    foreach (DrsResource r in t.Resources)
+                    {
+                        WriteData = new byte[r.FileSize];
+                        // Resources with no path are copied from the source archive even if marked
+                        // changed.
+                        if (r.Status == ResourceStatusType.NotChanged || r.Path == "")
+                        {
+                            // Read Data from source drs
+                            fs1.Seek(r.FileOffset, SeekOrigin.Begin);
+                            fs1.Read(WriteData, 0, r.FileSize);
+                        }
+                        else
+                        {
+                            // Read Data from specified file
+                            FileStream fs3 = new FileStream(r.Path, FileMode.Open, FileAccess.Read);
+                            fs3.Read(WriteData, 0, r.FileSize);
+                            fs3.Close();
+                        }
+
+                        // Write Data into target drs
+                        fs2.Write(WriteData, 0, WriteData.Length);
+                    }
                 }
             }
-
-            // Rewrite Resources
-            //    NotChanged or no path : copy from original drs
-            //    otherwise : copy from specified path
-            foreach (DrsDataTable t in DataTable)
+            finally
             {
-                foreach (DrsResource r in t.Resources)
-                {
-                    WriteData = new byte[r.FileSize];
-                    // Resources with no path are copied from the source archive even if marked
-                    // changed.
-                    if (r.Status == ResourceStatusType.NotChanged || r.Path == "")
-                    {
-                        // Read Data from source drs
-                        fs1.Seek(r.FileOffset, SeekOrigin.Begin);
-                        fs1.Read(WriteData, 0, r.FileSize);
-                    }
-                    else
-                    {
-                        // Read Data from specified file
-                        FileStream fs3 = new FileStream(r.Path, FileMode.Open, FileAccess.Read);
-                        fs3.Read(WriteData, 0, r.FileSize);
-                        fs3.Close();
-                    }
-
-                    // Write Data into target drs
-                    fs2.Write(WriteData, 0, WriteData.Length);
-                }
+                // Delete/Rename Stream
+                fs1.Close();
+                if (fs2 != null)
+                    fs2.Close();
             }
 
-            // Delete/Rename Stream
-            fs1.Close();
-            fs2.Close();
             // The source is deleted only after both streams are closed, then the temp file takes
             // its name.
             if (NewPath == OriginalPath)
@@ -511,15 +517,22 @@ namespace AOKStudio
 
 
             FileStream Source = new FileStream(OriginalPath, FileMode.Open, FileAccess.Read);
-            FileStream Target = new FileStream(TargetPath, FileMode.Create, FileAccess.Write);
+            FileStream Target = null;
+            try
+            {
+                Target = new FileStream(TargetPath, FileMode.Create, FileAccess.Write);
 
-            byte[] data = new byte[res.FileSize];
-            Source.Seek(res.FileOffset, SeekOrigin.Begin);
-            Source.Read(data, 0, res.FileSize);
-            Target.Write(data, 0, data.Length);
-
-            Source.Close();
-            Target.Close();
+                byte[] data = new byte[res.FileSize];
+                Source.Seek(res.FileOffset, SeekOrigin.Begin);
+                Source.Read(data, 0, res.FileSize);
+                Target.Write(data, 0, data.Length);
+            }
+            finally
+            {
+                Source.Close();
+                if (Target != null)
+                    Target.Close();
+            }
         }
 
         #endregion
@@ -532,24 +545,30 @@ namespace AOKStudio
 
             string TmpStr = null;
 
-            while ((TmpStr = DescFile.ReadLine()) != null)
+            try
             {
-                if (TmpStr.IndexOf(",") > -1)
+                while ((TmpStr = DescFile.ReadLine()) != null)
                 {
-                    // Text before the first comma must be an integer or Convert throws; lines
-                    // without a comma are skipped.
-                    int ResourceNum = Convert.ToInt32(TmpStr.Split(',')[0]);
-                    string Description = "";
-
-                    // A comma at line end leaves the description empty.
-                    if (TmpStr.IndexOf(",") < TmpStr.Length - 1)
+                    if (TmpStr.IndexOf(",") > -1)
                     {
-                        Description = TmpStr.Substring(TmpStr.IndexOf(",")+1);
+                        // Text before the first comma must be an integer or Convert throws; lines
+                        // without a comma are skipped.
+                        int ResourceNum = Convert.ToInt32(TmpStr.Split(',')[0]);
+                        string Description = "";
+
+                        // A comma at line end leaves the description empty.
+                        if (TmpStr.IndexOf(",") < TmpStr.Length - 1)
+                        {
+                            Description = TmpStr.Substring(TmpStr.IndexOf(",")+1);
+                        }
+                        this.Description.Add(new DescriptionTable(ResourceNum, Description));
                     }
-                    this.Description.Add(new DescriptionTable(ResourceNum, Description));
                 }
             }
-            DescFile.Close();
+            finally
+            {
+                DescFile.Close();
+            }
 
         }
         public string GetDescription(int ResourceNum)

@@ -48,7 +48,7 @@ namespace AOKStudio
         {
             get
             {
-                return disclaimer.ToString();
+                return new ASCIIEncoding().GetString(disclaimer);
             }
         }
         public DRS.ResourceFileType GetTableType(int i)

@@ -25,6 +25,7 @@ namespace AOKStudio.Tests
             using (var fs = File.OpenRead(saved))
             {
                 header.ReadFromFile(fs);
+                Assert.Equal("Test archive".PadRight(56, '\0'), header.Disclaimer);
                 var r = new BinaryReader(fs);
                 int[] firstResNum = { 1, 3, 4 };
                 for (int t = 0; t < 3; t++)

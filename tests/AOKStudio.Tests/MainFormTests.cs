@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -60,6 +61,24 @@ namespace AOKStudio.Tests
             Get<ToolStripItem>(Form, item).PerformClick();
         }
 
+        // Types the name into the form's file dialog once it shows and clicks its open button.
+        protected void AnswerFileDialog(string dialog, string name)
+        {
+            var fd = Get<FileDialog>(Form, dialog);
+            Func<string, object> part = f => typeof(FileDialog).GetField(f, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fd);
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                if (((Form)part("form")).Visible)
+                {
+                    timer.Dispose();
+                    ((ComboBox)part("fileNameComboBox")).Text = name;
+                    ((Button)part("openSaveButton")).PerformClick();
+                }
+            };
+            timer.Start();
+        }
+
         protected DRS Archive
         {
             get { return Get<DRS>(Form, "DRS"); }
@@ -107,6 +126,22 @@ namespace AOKStudio.Tests
                 new[] { "1", "20", "5", "Binary", "" },
                 new[] { "2", "30", "8", "Wave", "" },
             }, Rows());
+        }
+
+        [Fact]
+        public void OpeningAFileThatIsNotAnArchiveLeavesTheOpenStateAsItWas()
+        {
+            Show();
+            string notes = FileIn("notes.txt", TextData);
+
+            AnswerFileDialog("OpenFD", notes);
+            Click("openToolStripMenuItem");
+            Assert.False(Get<bool>(Form, "fileOpened"));
+
+            ShowWithArchive();
+            AnswerFileDialog("OpenFD", notes);
+            Click("openToolStripMenuItem");
+            Assert.Equal(ArchivePath, Get<string>(Form, "filePath"));
         }
 
         [Fact]
