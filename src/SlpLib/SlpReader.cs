@@ -65,9 +65,9 @@ namespace SlpLib
             // and be an indexed bitmap. Palette returns a copy, so both are released once it is
             // taken.
             using (FileStream fs = new FileStream("sample.bmp", FileMode.Open, FileAccess.Read))
-            using (Bitmap lorvolio = new Bitmap(fs))
+            using (Bitmap sampleBitmap = new Bitmap(fs))
             {
-                palette = lorvolio.Palette;
+                palette = sampleBitmap.Palette;
             }
 
             if (QuickRead == true)
@@ -185,15 +185,15 @@ namespace SlpLib
 
                                     case SlpCmd.CMD_PlayerColorList:
                                         cmdUsage = ((cmd >> 4) != 0) ? (cmd >> 4) : br.ReadByte();
-                                        byte[] cmddd = br.ReadBytes(cmdUsage);
-                                        for (int mdatvr = 0; mdatvr < cmddd.Length; mdatvr++)
+                                        byte[] pixels = br.ReadBytes(cmdUsage);
+                                        for (int p = 0; p < pixels.Length; p++)
                                         {
                                             // Player-color indices are shifted by 0x10 into the
                                             // palette; the byte addition wraps, so 0xF5 becomes
                                             // 0x05.
-                                            cmddd[mdatvr] += 0x10;
+                                            pixels[p] += 0x10;
                                         }
-                                        WriteColor(Frames[i].bmp, cmddd, idx, row);
+                                        WriteColor(Frames[i].bmp, pixels, idx, row);
                                         break;
 
                                     case SlpCmd.CMD_PlayerColorSpan:
