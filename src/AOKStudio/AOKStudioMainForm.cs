@@ -697,8 +697,8 @@ namespace AOKStudio
             if (ResViewSelectedIndex > -1)
             {
                 DrsResource res = this.DRS.GetResourceByIndex(ResViewSelectedIndex);
-                // Only type 0 resources are previewed.
-                if (res.Type == 0)
+                // Only SLP resources are previewed.
+                if (res.Type == AOKStudio.DRS.ResourceFileType.SLP)
                 {
                     // The preview reads from the file on disk at the stored offset. An unsaved
                     // entry's offset does not point at its data there.
