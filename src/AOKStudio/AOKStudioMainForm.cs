@@ -65,8 +65,8 @@ namespace AOKStudio
 		private System.Windows.Forms.ToolStripMenuItem extractResourceToolStripMenuItem;
 
 
-		private const string FILTER_1 = "DRS Files (*.drs)|*.drs|DAT Files (*.dat)|*.dat|All Files(*.*)|*.*";
-		private const string FILTER_2 = "SLP Files (*.slp)|*.slp|Text Files (*.txt)|*.txt|Wave Files (*.wav)|*.wav|All Files(*.*)|*.*";
+		private const string FILTER_DRS = "DRS Files (*.drs)|*.drs|DAT Files (*.dat)|*.dat|All Files(*.*)|*.*";
+		private const string FILTER_RES = "SLP Files (*.slp)|*.slp|Text Files (*.txt)|*.txt|Wave Files (*.wav)|*.wav|All Files(*.*)|*.*";
         internal const string FILTER_RES_S = "SLP Files (*.slp)|*.slp|All Files (*.*)|*.*";
         internal const string FILTER_RES_B = "Text Files (*.txt)|*.txt|Binary Files (*.bin)|*.bin|All Files (*.*)|*.*";
         internal const string FILTER_RES_W = "Wave Files (*.wav)|*.wav|All Files (*.*)|*.*";
@@ -121,14 +121,14 @@ namespace AOKStudio
 			this.Preference = new Preference("preference.ini");
 			this.Preference.LoadPreference();
 
-			// FILTER_1 is shared by open and save, so both dialogs offer the same archive types.
-			OpenFD.Filter = FILTER_1;
+			// FILTER_DRS is shared by open and save, so both dialogs offer the same archive types.
+			OpenFD.Filter = FILTER_DRS;
 			OpenFD.RestoreDirectory = true;
 
-			OpenResFD.Filter = FILTER_2;
+			OpenResFD.Filter = FILTER_RES;
 			OpenResFD.RestoreDirectory = true;
 
-			SaveFD.Filter = FILTER_1;
+			SaveFD.Filter = FILTER_DRS;
 			SaveFD.RestoreDirectory = true;
 		}
 
