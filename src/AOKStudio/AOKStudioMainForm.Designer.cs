@@ -112,7 +112,7 @@ namespace AOKStudio
             this.ResView.UseCompatibleStateImageBehavior = false;
             this.ResView.View = System.Windows.Forms.View.Details;
             this.ResView.SelectedIndexChanged += new System.EventHandler(this.ResView_SelectedIndexChanged);
-            this.ResView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ResView_Click);
+            this.ResView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ResView_MouseDown);
             // 
             // colTableNo
             // 

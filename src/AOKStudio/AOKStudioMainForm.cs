@@ -624,7 +624,7 @@ namespace AOKStudio
 		/// This handler runs on MouseDown, before the context menu opens, so the enabled states are
 		/// set in time for the menu shown.
 		/// </summary>
-		private void ResView_Click(object sender, MouseEventArgs e)
+		private void ResView_MouseDown(object sender, MouseEventArgs e)
 		{
 			if (e.Button == MouseButtons.Right)
 			{

@@ -246,7 +246,7 @@ namespace AOKStudio.Tests
             var menu = new[] { "editResToolStripMenuItem", "deleteResToolStripMenuItem", "extractToolStripMenuItem", "addResToolStripMenuItem" };
             Func<int, bool[]> rightClickAt = y =>
             {
-                Call(Form, "ResView_Click", ResView, new MouseEventArgs(MouseButtons.Right, 1, 10, y, 0));
+                Call(Form, "ResView_MouseDown", ResView, new MouseEventArgs(MouseButtons.Right, 1, 10, y, 0));
                 return menu.Select(m => Get<ToolStripItem>(Form, m).Enabled).ToArray();
             };
 
