@@ -206,7 +206,7 @@ namespace AOKStudio
 			{
 				// Search state persists across clicks through lastSearchedIndex and
 				// lastSearchedStr.
-				int searchbegin = lastSearchedIndex;
+				int searchbegin;
 				bool found = false;
 
 				// Continue after the last hit only if that hit is still the selected row and the
@@ -579,14 +579,12 @@ namespace AOKStudio
 			{
                 foreach (DrsResource resource in datatable.Resources)
                 {
-                    string description = resource.Description;
-
                     string[] params_ = {
 										   datatableno.ToString(),
 										   resource.ResNum.ToString(),
                                            resource.FileSize.ToString(),
                                            resource.Type.ToString(),
-										   description
+										   resource.Description
                                        };
 
                     ListViewItem lvi = new ListViewItem(params_);

@@ -47,8 +47,8 @@ namespace AOKStudio
                         {
                             // Only the text between the first and second '=' is kept, so a value
                             // containing '=' is cut short; names match case-insensitively.
-                            p_Name = TmpStr.Split('=')[0].Trim().ToString();
-                            p_Value = TmpStr.Split('=')[1].Trim().ToString();
+                            p_Name = TmpStr.Split('=')[0].Trim();
+                            p_Value = TmpStr.Split('=')[1].Trim();
                             switch (p_Name.ToUpper())
                             {
                                 case "OPENFILEPATH":
