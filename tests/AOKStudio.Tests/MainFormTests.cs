@@ -131,6 +131,9 @@ namespace AOKStudio.Tests
         [Fact]
         public void OpeningAFileThatIsNotAnArchiveLeavesTheOpenStateAsItWas()
         {
+            // Mono's dialog would otherwise start in the last folder it used, or in a Desktop folder that may not exist,
+            // and stop on a message box.
+            File.WriteAllLines("preference.ini", new[] { "OpenFilePath = " + Folder });
             Show();
             string notes = FileIn("notes.txt", TextData);
 
